@@ -1,0 +1,110 @@
+using System;
+using LanredorPluginInterface.RMath;
+
+namespace CRFractal
+{
+
+    /// <summary>
+    /// Iterates Z = f(Z)^mPower + pixel, where f is chosen by mFunction.
+    /// </summary>
+    public class RFractalFormulaPowerEx : LanredorPluginInterface.RFractalFormulaAbstract
+    {
+        private int mPower;
+		protected LanredorPluginInterface.RFractalFormulaAbstract.RInitFunction mFunction;
+	
+        public RFractalFormulaPowerEx()
+        {
+            Init();
+        }
+
+        private void Init()
+        {
+            mName = "ZPowerEx";
+            mFormulaString = " init: \n Z = 0  \n Loop:  \n Z =Functionm(Z)^mPower + #pixel";
+            mPower = 2;
+			mFunction = LanredorPluginInterface.RFractalFormulaAbstract.RInitFunction.ZN;
+        }
+
+        public RFractalFormulaPowerEx(string StartDirectory)
+            : base(StartDirectory)
+        {
+            Init();
+        }
+
+        public override void SaveToFile(System.IO.StreamWriter sw, string ExtraInfo)
+        {
+            base.SaveToFile(sw, ExtraInfo);
+            sw.WriteLine("PowerEx");
+            sw.WriteLine(mPower);
+        }
+
+        /// <summary>
+        /// The first line read is the "PowerEx" tag written by SaveToFile.
+        /// </summary>
+        public override void LoadFromFile(System.IO.StreamReader sr)
+        {
+            base.LoadFromFile(sr);
+            string str = sr.ReadLine();
+            str = sr.ReadLine();
+            mPower = System.Convert.ToInt32(str);
+        }
+
+        public int Power
+        {
+            get { return mPower; }
+            set { mPower = value; }
+        }
+		public LanredorPluginInterface.RFractalFormulaAbstract.RInitFunction Function
+        {
+            get { return mFunction; }
+            set { mFunction = value; }
+        }
+
+        /// <summary>
+        /// Z is a value copy, so this assignment has no effect on the caller.
+        /// </summary>
+        protected override void Init(Complex Z)
+        {
+             Z = mPixel;
+        }
+
+        /// <summary>
+        /// mZ1 starts from InitZ and is multiplied by f(Z) mPower times. After each step it is
+        /// reset to the new Z. With the default power of 2 and a start of 1, this gives Z*f(Z)^2 +
+        /// pixel.
+        /// </summary>
+        protected override UInt32 Loop(Complex Z)
+        {
+            mCounter = 0;
+            mCalcPath.Clear();
+            Complex mZ1 = InitZ(mPixel);
+
+            while (true)
+            {
+                Complex mZTemp = GetFuncValue(Z, mFunction);
+                for (int i = 0; i < mPower; i++)
+                {
+                    mZ1 *= mZTemp;
+                }
+                
+                Z = mZ1 + mPixel;
+                mCounter++;
+                // The path is kept only when a Buddhabrot or path rendering option needs it.
+                if (mCalculationInfo.BuddhabrotInside || mCalculationInfo.BuddhabrotOutside ||
+                    mCalculationInfo.CalculationPathInside || mCalculationInfo.CalculationPathOutside)
+                    mCalcPath.AddElement(Z);
+                // The iteration limit is checked before bailout, so a point escaping on the last
+                // step still returns mMaxIterations.
+                if (mCounter >= mMaxIterations)
+                {
+                    return mCounter;
+                }
+                if (CheckBailout(Z))
+                {
+                    return mCounter;
+                }
+                mZ1 = Z;
+            }
+        }
+    }
+}
