@@ -121,7 +121,7 @@ namespace LanredorZPowerPlugin
         {
             get
             {
-                return "ZPowerPlugin";
+                return "ZPower";
             }
         }
 

@@ -44,6 +44,8 @@ namespace CRFractal
 			// Plugins
 			this.mPluginHolder			= new Lanredor.LanredorPluginPluginHolder ( 50 );
 			this.mPluginHolder.LoadPluginsFromDirectory ( Lanredor.MainWindow.StartDirectory );
+			this.mPluginHolder.AddPlugin ( new Lanredor.LanredorPlugin ( "ZPowerEx", new RFractalFormulaPluginInfo ( "ZPowerEx", typeof ( RFractalFormulaPowerEx ) ) ) );
+			this.mPluginHolder.AddPlugin ( new Lanredor.LanredorPlugin ( "Sum", new RFractalFormulaPluginInfo ( "Sum", typeof ( RFractalFormulaSum ) ) ) );
 			// The first loaded plugin becomes the default formula. Images and areas are attached
 			// to it only after this call.
 			this.SetFormula ( this.mPluginHolder.GetName ( 0 ) );
@@ -158,7 +160,7 @@ namespace CRFractal
 
 			// Calculation Path - Inside
 			if ( this.mCalculationInfo.CalculationPathInside ) {
-				this.mCalculationPathIn			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mBuddhabrotOut.GetGradient () );
+				this.mCalculationPathIn			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mCalculationPathIn.GetGradient () );
 				this.mCalculationPathIn.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
 				this.mFormula.SetmCalculationPathIn ( this.mCalculationPathIn );
@@ -169,7 +171,7 @@ namespace CRFractal
 
 			// Calculation Path - Outside
 			if ( this.mCalculationInfo.CalculationPathOutside) {
-				this.mCalculationPathOut			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mBuddhabrotOut.GetGradient () );
+				this.mCalculationPathOut			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mCalculationPathOut.GetGradient () );
 				this.mCalculationPathOut.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
 				this.mFormula.SetmCalculationPathOut ( this.mCalculationPathOut );
@@ -178,7 +180,7 @@ namespace CRFractal
 
 			// Time Spend - Inside
 			if ( this.mCalculationInfo.TimeSpentInside) {
-				this.mTimeSpentIn			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mBuddhabrotOut.GetGradient () );
+				this.mTimeSpentIn			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mTimeSpentIn.GetGradient () );
 				this.mTimeSpentIn.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
 				this.mFormula.SetmTimeSpentIn ( this.mTimeSpentIn );
@@ -187,7 +189,7 @@ namespace CRFractal
 
 			// Time Spend - Outside
 			if ( this.mCalculationInfo.TimeSpentOutside) {
-				this.mTimeSpentOut			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mBuddhabrotOut.GetGradient () );
+				this.mTimeSpentOut			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mTimeSpentOut.GetGradient () );
 				this.mTimeSpentOut.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
 				this.mFormula.SetmTimeSpentOut ( this.mTimeSpentOut );

@@ -69,18 +69,17 @@ namespace CRFractal
         }
 
         /// <summary>
-        /// mZ1 starts from InitZ and is multiplied by f(Z) mPower times. After each step it is
-        /// reset to the new Z. With the default power of 2 and a start of 1, this gives Z*f(Z)^2 +
-        /// pixel.
+        /// On each step mZ1 starts from InitZ and is multiplied by f(Z) mPower times, which gives
+        /// f(Z)^mPower + pixel.
         /// </summary>
         protected override UInt32 Loop(Complex Z)
         {
             mCounter = 0;
             mCalcPath.Clear();
-            Complex mZ1 = InitZ(mPixel);
 
             while (true)
             {
+                Complex mZ1 = InitZ(mPixel);
                 Complex mZTemp = GetFuncValue(Z, mFunction);
                 for (int i = 0; i < mPower; i++)
                 {
@@ -103,7 +102,6 @@ namespace CRFractal
                 {
                     return mCounter;
                 }
-                mZ1 = Z;
             }
         }
     }

@@ -4,8 +4,8 @@ using System.IO;
 namespace CRFractal
 {
    /// <summary>
-   /// Each pass multiplies V by F = Function(V) |Power1| times, then keeps multiplying the same V
-   /// to reach |Power2| factors.
+   /// Each pass starts V from InitZ and multiplies it by F = Function(Z) |Power1| times, then keeps
+   /// multiplying the same V to reach |Power2| factors.
    /// </summary>
    public class RFractalFormulaSum:LanredorPluginInterface.RFractalFormulaAbstract
     {
@@ -14,12 +14,8 @@ namespace CRFractal
         protected RInitFunction mFunction;
          public RFractalFormulaSum()
         {
-
+            Init();
         }
-        /// <summary>
-        /// Only the StartDirectory constructor calls this, so the parameterless one leaves both
-        /// powers at 0.
-        /// </summary>
         void Init()
         { 
             mName = "Sum";
@@ -89,11 +85,10 @@ namespace CRFractal
             int s2 =Math.Abs(Power2)-s1;
             One.Real = 1.0;
             One.Imag = 0;
-            V = InitZ(mPixel);
            while (true )
             {
-                  
-                F = GetFuncValue(V, mFunction);
+                V = InitZ(mPixel);
+                F = GetFuncValue(Z, mFunction);
                   for (int i = 0; i < s1; i++)     ///V^s1 
                   {
                       V *= F;
@@ -128,10 +123,6 @@ namespace CRFractal
                     return mCounter;
                 if (CheckBailout(Z))
                     return mCounter;
-                
-
-                // The new Z is the base for the next pass.
-                V = Z;
             }
         }
     }//class

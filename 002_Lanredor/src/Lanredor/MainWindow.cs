@@ -25,6 +25,7 @@ namespace Lanredor
             StartDirectory = System.IO.Directory.GetCurrentDirectory();
 
             InitializeComponent();
+            MyEvents();
 
             // The fractal must exist before the combo is filled and the windows are bound, since
             // every following call reads from it.
@@ -1131,6 +1132,10 @@ namespace Lanredor
             // SetFormula replaces the formula object, so the property grid must be pointed at the
             // new one rather than just refreshed.
             propertyGridFormula.SelectedObject = mFractal.GetFormula();
+            // The new formula comes with a fresh optimization array, which the Optimization tab
+            // and the picture must show and edit.
+            rControlAreaArray1.SetArray(mFractal.Optimization);
+            rControlImageGridPanel1.SetOptimization(mFractal.Optimization);
         }
  
 

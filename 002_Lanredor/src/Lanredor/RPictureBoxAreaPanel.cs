@@ -30,6 +30,7 @@ namespace Lanredor
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RPictureBoxArea_MouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.RPictureBoxArea_MouseMove);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.RPictureBoxArea_MouseUp);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.RPictureBoxArea_Paint);
             this.ResumeLayout(false);
         }
 
@@ -317,12 +318,14 @@ namespace Lanredor
 
 
         /// <summary>
-        /// Ends the drag and lets the next press start a new selection.
+        /// Ends the drag and lets the next press start a new selection. The property grids then
+        /// show the area that the drag has set.
         /// </summary>
         private void RPictureBoxArea_MouseUp(object sender, MouseEventArgs e)
         {
             newState = false;
             mState = RControlState.None; 
+            PropertyRefresh();
         }
 
         private void RPictureBoxArea_MouseLeave(object sender, EventArgs e)
