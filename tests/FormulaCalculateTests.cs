@@ -55,6 +55,19 @@ namespace LanredorTests
         }
 
         [Fact]
+        public void TimeSpentPutsEachCountIntoThePixelOfItsOwnStartPoint()
+        {
+            // Input and output are the same 400 x 200 grid over (-2, -1)..(2, 1).
+            RFractal f = FractalFixture.Create();
+            f.mCalculationInfo.TimeSpentInside = f.mCalculationInfo.TimeSpentOutside = true;
+            f.Calculate();
+
+            for (int y = 0; y < 200; y++)
+                for (int x = 0; x < 400; x++)
+                    Assert.Equal(f.Mandelbrot[x, y], f.TimeSpentIn[x, y] + f.TimeSpentOut[x, y]);
+        }
+
+        [Fact]
         public void CalculationPathAddsEveryPixelOnTheLineAndDropsWhatLiesOutside()
         {
             RFractal f = FractalFixture.Create();

@@ -204,8 +204,14 @@ namespace LanredorPluginInterface
                 (Point.Imag - l_Area.Top) * mBuddhaGridArea.Grid.Y / l_Area.Height);
         }
 
+        /// <summary>
+        /// Adds Count to the pixel that holds (x, y). A point that lies on a pixel's corner can come
+        /// back from the plane a hair short of it, so a millionth of a pixel is added first.
+        /// </summary>
         private static void AddAt(RNumericImageAbstract Image, double x, double y, uint Count)
         {
+            x = Math.Floor(x + 1e-6);
+            y = Math.Floor(y + 1e-6);
             if (x >= 0 && y >= 0 && x < Image.Width && y < Image.Height)
                 Image[(int)x, (int)y] += Count;
         }
