@@ -52,7 +52,6 @@ namespace LanredorPluginInterface.RNumericImage
         public MarkerList Gradient
         {
             get { return mGradient; }
-            set { mGradient = value; }
         }
 
         public MarkerList GetGradient()
