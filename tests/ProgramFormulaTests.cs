@@ -76,6 +76,34 @@ namespace LanredorTests
             Assert.Equal(RFractalFormulaAbstract.RInitFunction.cosRe, plain.Function);
         }
 
+        /// <summary>
+        /// Saves the current formula, then loads what was saved into a new formula of that name.
+        /// </summary>
+        private static RFractalFormulaAbstract SaveAndLoad(RFractal f, string Name)
+        {
+            System.IO.MemoryStream data = new System.IO.MemoryStream();
+            System.IO.StreamWriter sw = new System.IO.StreamWriter(data);
+            f.GetFormula().SaveToFile(sw, Name);
+            sw.Flush();
+            data.Position = 0;
+            f.SetFormula(Name);
+            f.GetFormula().LoadFromFile(new System.IO.StreamReader(data));
+            return f.GetFormula();
+        }
+
+        [Fact]
+        public void ZPowerExAndSumKeepTheirFunctionThroughSaveAndLoad()
+        {
+            RFractal f = FractalFixture.Create();
+            f.SetFormula("ZPowerEx");
+            ((RFractalFormulaPowerEx)f.GetFormula()).Function = RFractalFormulaAbstract.RInitFunction.cosRe;
+            Assert.Equal(RFractalFormulaAbstract.RInitFunction.cosRe, ((RFractalFormulaPowerEx)SaveAndLoad(f, "ZPowerEx")).Function);
+
+            f.SetFormula("Sum");
+            ((RFractalFormulaSum)f.GetFormula()).Function = RFractalFormulaAbstract.RInitFunction.ZN;
+            Assert.Equal(RFractalFormulaAbstract.RInitFunction.ZN, ((RFractalFormulaSum)SaveAndLoad(f, "Sum")).Function);
+        }
+
         [Fact]
         public void EachOutputImageKeepsItsOwnGradientAcrossCalculations()
         {

@@ -36,6 +36,7 @@ namespace CRFractal
             base.SaveToFile(sw, ExtraInfo);
             sw.WriteLine("PowerEx");
             sw.WriteLine(mPower);
+            sw.WriteLine(mFunction);
         }
 
         /// <summary>
@@ -47,6 +48,7 @@ namespace CRFractal
             string str = sr.ReadLine();
             str = sr.ReadLine();
             mPower = System.Convert.ToInt32(str);
+            mFunction = (RInitFunction)Enum.Parse(typeof(RInitFunction), sr.ReadLine());
         }
 
         public int Power

@@ -32,10 +32,12 @@ namespace CRFractal
         public override void SaveToFile(StreamWriter sw, string ExtraInfo)
         {
             base.SaveToFile(sw, ExtraInfo);
-            // Marker line, then the two powers, in the order LoadFromFile reads them back.
+            // Marker line, then the two powers and the function, in the order LoadFromFile reads
+            // them back.
             sw.WriteLine("PowerEx");
             sw.WriteLine(mPower1);
             sw.WriteLine(mPower2);
+            sw.WriteLine(mFunction);
            
             
         }
@@ -48,6 +50,7 @@ namespace CRFractal
             mPower1 = Convert.ToInt32(s);
             s = sr.ReadLine();
             mPower2 = Convert.ToInt32(s);
+            mFunction = (RInitFunction)Enum.Parse(typeof(RInitFunction), sr.ReadLine());
             
         }
 
