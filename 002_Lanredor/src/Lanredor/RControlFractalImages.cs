@@ -46,11 +46,12 @@ namespace Lanredor
             {
                 try
                 {
-                    // A null image and any load failure both end in the empty catch.
+                    // A null image and any load failure both end in the message.
                     GetActiveNumericImage().LoadDataFromFile(openFileDialog1.FileName);
                 }
                 catch
                 {
+                    MessageBox.Show("Could not load numeric image");
                 }
             }
         }
@@ -108,11 +109,12 @@ namespace Lanredor
             {
                 try
                 {
-                    // A null image and any save failure both end in the empty catch.
+                    // A null image and any save failure both end in the message.
                     GetActiveNumericImage().SaveBitMap(saveFileImage.FileName);
                 }
                 catch
                 {
+                    MessageBox.Show("Could not save image");
                 }
             }
         }
