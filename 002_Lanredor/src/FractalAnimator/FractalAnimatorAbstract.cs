@@ -81,6 +81,7 @@ namespace FractalAnimator
 				mAviWriter.AddFrame();
 			}
 
+			g.Dispose();
 			mAviWriter.Close();
 		}
 

@@ -196,6 +196,7 @@ namespace Lanredor
 			if (Clear && mImage != null) mImage.DrawImage(g);			
 			// Pixel coordinates are truncated to int here.
 			if (nArea != null) g.DrawRectangle(p, (int)nArea.Left, (int)nArea.Top, (int)nArea.Width, (int)nArea.Height);
+			p.Dispose();
 			g.Dispose();
 			
 		}
@@ -221,6 +222,8 @@ namespace Lanredor
 					g.FillRectangle(b, (int)mArea.Right - 4, (int)mArea.Top - 4, 8, 8);
 					g.FillRectangle(b, (int)mArea.Left - 4, (int)mArea.Bottom - 4, 8, 8);
 					g.FillRectangle(b, (int)mArea.Right - 4, (int)mArea.Bottom - 4, 8, 8);				
+					b.Dispose();
+					g.Dispose();
 				}
 			}
 

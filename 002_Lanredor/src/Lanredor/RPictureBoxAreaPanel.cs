@@ -146,6 +146,7 @@ namespace Lanredor
             if (nArea != null)
                 g.DrawRectangle(myPen, (int)nArea.Left, (int)nArea.Top,
                     (int)nArea.Width, (int)nArea.Height);
+            myPen.Dispose();
             g.Dispose();
         }
 
@@ -167,6 +168,8 @@ namespace Lanredor
                     g.FillRectangle(b, (int)mPicture.Right - 4, (int)mPicture.Top - 4, 8, 8);
                     g.FillRectangle(b, (int)mPicture.Left - 4, (int)mPicture.Bottom - 4, 8, 8);
                     g.FillRectangle(b, (int)mPicture.Right - 4, (int)mPicture.Bottom - 4, 8, 8);
+                    b.Dispose();
+                    g.Dispose();
                 }
             }
             if (mShowOptimization)
