@@ -233,11 +233,10 @@ namespace CRFractal
 		/// The read order must match SaveToFile, with Input first and then Output.
 		/// </summary>
 		public void LoadFromFile ( string nFileName ) {
-			System.IO.StreamReader l_File	= new StreamReader ( nFileName );
-
-			this.mInputGridArea.LoadFromFile	( l_File );
-			this.mOutputGridArea.LoadFromFile	( l_File );
-			l_File.Close ();
+			using ( System.IO.StreamReader l_File	= new StreamReader ( nFileName ) ) {
+				this.mInputGridArea.LoadFromFile	( l_File );
+				this.mOutputGridArea.LoadFromFile	( l_File );
+			}
 		}
 
 		public void LoadFromFile () {

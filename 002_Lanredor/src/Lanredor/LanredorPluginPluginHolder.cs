@@ -63,31 +63,36 @@ namespace Lanredor
 			string newDirectory = Directory + "\\Plugins";
 
 			// The bare file name in CreateInstanceFrom resolves against the current directory, so
-			// it is switched to Plugins and restored at the end.
+			// it is switched to Plugins and restored at the end, also when a plugin fails to load.
 			System.IO.Directory.SetCurrentDirectory(newDirectory);
 
-			// get all files and store in FileInfoArray
-			// get an Object
-			System.IO.DirectoryInfo di = new DirectoryInfo(newDirectory);
-
-			// get Fi
-			System.IO.FileInfo[] fi = di.GetFiles("Lanredor*Plugin.Dll");
-			ObjectHandle objHandle;
-			string PluginName;
-
-			foreach (System.IO.FileInfo fileInfo in fi)
+			try
 			{
-				PluginName = fileInfo.Name;
-				// Drops ".Dll". For example, "LanredorFooPlugin.Dll" yields the type name
-				// "LanredorFooPlugin.PluginInfo".
-				PluginName = PluginName.Remove(PluginName.Length-4);
-				objHandle = Activator.CreateInstanceFrom(fileInfo.Name, PluginName + ".PluginInfo");
-				// Every matching DLL must contain that type, and it must implement IPluginInfo.
-				IPluginInfo pluginInto = objHandle.Unwrap() as IPluginInfo;
-				AddPlugin(new LanredorPlugin(pluginInto.Name, pluginInto));
-			}
+				// get all files and store in FileInfoArray
+				// get an Object
+				System.IO.DirectoryInfo di = new DirectoryInfo(newDirectory);
 
-			System.IO.Directory.SetCurrentDirectory(currentDirectory);
+				// get Fi
+				System.IO.FileInfo[] fi = di.GetFiles("Lanredor*Plugin.Dll");
+				ObjectHandle objHandle;
+				string PluginName;
+
+				foreach (System.IO.FileInfo fileInfo in fi)
+				{
+					PluginName = fileInfo.Name;
+					// Drops ".Dll". For example, "LanredorFooPlugin.Dll" yields the type name
+					// "LanredorFooPlugin.PluginInfo".
+					PluginName = PluginName.Remove(PluginName.Length-4);
+					objHandle = Activator.CreateInstanceFrom(fileInfo.Name, PluginName + ".PluginInfo");
+					// Every matching DLL must contain that type, and it must implement IPluginInfo.
+					IPluginInfo pluginInto = objHandle.Unwrap() as IPluginInfo;
+					AddPlugin(new LanredorPlugin(pluginInto.Name, pluginInto));
+				}
+			}
+			finally
+			{
+				System.IO.Directory.SetCurrentDirectory(currentDirectory);
+			}
 		}
 		
 		public void AddPlugin (LanredorPlugin nPlugin)

@@ -17,6 +17,8 @@ namespace RImageTexture
         public void Load(StreamReader sr)
         {
             mFileName = sr.ReadLine();
+            if (mBitmap != null)
+                mBitmap.Dispose();
             mBitmap = new Bitmap(mFileName);
         }
 

@@ -25,18 +25,19 @@ namespace RImageTexture
         /// </summary>
         public void LoadHolder(String HolderFilename)
         {
-            StreamReader sr = new StreamReader(HolderFilename);
-            String str = sr.ReadLine();
-            str = sr.ReadLine();
-            MaxIndex = Convert.ToInt32(str);
-            for (int i = 0; i < MaxIndex; i++)
+            using (StreamReader sr = new StreamReader(HolderFilename))
             {
+                String str = sr.ReadLine();
                 str = sr.ReadLine();
-                int j = Convert.ToInt32(str);
-                str = sr.ReadLine();
-                mTextures[j] = new RTexture(str);
+                MaxIndex = Convert.ToInt32(str);
+                for (int i = 0; i < MaxIndex; i++)
+                {
+                    str = sr.ReadLine();
+                    int j = Convert.ToInt32(str);
+                    str = sr.ReadLine();
+                    mTextures[j] = new RTexture(str);
+                }
             }
-            sr.Close();
         }
 
         /// <summary>
@@ -54,15 +55,16 @@ namespace RImageTexture
         /// </summary>
         public void SaveHolder(String HolderFilename)
         {
-            StreamWriter sw = new StreamWriter(HolderFilename);
-            sw.WriteLine("MaxIndex:");
-            sw.WriteLine(MaxIndex);
-            for (int i = 0; i < MaxIndex; i++)
+            using (StreamWriter sw = new StreamWriter(HolderFilename))
             {
-                sw.WriteLine(i);
-                mTextures[i].Save(sw);
+                sw.WriteLine("MaxIndex:");
+                sw.WriteLine(MaxIndex);
+                for (int i = 0; i < MaxIndex; i++)
+                {
+                    sw.WriteLine(i);
+                    mTextures[i].Save(sw);
+                }
             }
-            sw.Close();
         }
 
         public Color GetColor(int x, int y, UInt32 ColorValue)
