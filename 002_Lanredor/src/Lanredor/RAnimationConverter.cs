@@ -45,18 +45,25 @@ namespace Lanredor
             Bitmap wb = wavi.Open(fileName + ".avi", 25, tBitmap.Width, tBitmap.Height);
 
             Graphics g = Graphics.FromImage(wb);
+            tBitmap.Dispose();
 
 
             for (int i = 0; i < aviStream.CountFrames; i++)
             {
-                tBitmap = new Bitmap(aviStream.GetBitmap(i));
+                using (Bitmap frame = aviStream.GetBitmap(i))
+                    tBitmap = new Bitmap(frame);
                 a = fileName + i;
                 a = a + ".bmp";
+                // Each pixel of ti takes the index of the frame pixel's colour.
+                for (int y = 0; y < tBitmap.Height; y++)
+                    for (int x = 0; x < tBitmap.Width; x++)
+                        ti[x, y] = rc.GetColorIndex(tBitmap.GetPixel(x, y));
                 // Draws ti onto the writer's bitmap through g, then AddFrame appends it.
                 ti.DrawImage(g);
                 wavi.AddFrame();
                 tBitmap.Dispose();
             }
+            g.Dispose();
             // The output file is finished only by Close.
             wavi.Close();
         }
