@@ -17,9 +17,10 @@ namespace RImageTexture
         public void Load(StreamReader sr)
         {
             mFileName = sr.ReadLine();
-            if (mBitmap != null)
-                mBitmap.Dispose();
+            Bitmap old = mBitmap;
             mBitmap = new Bitmap(mFileName);
+            if (old != null)
+                old.Dispose();
         }
 
         public void LoadBitmap(string TextureFileName)
