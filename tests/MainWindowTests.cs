@@ -59,9 +59,9 @@ namespace LanredorTests
         public void SetFormulaHandsTheNewOptimizationArrayToTheTabAndThePicture()
         {
             RFractal fractal = (RFractal)Get(mWindow, "mFractal");
-            ComboBox formulas = (ComboBox)Get(mWindow, "comboBox1Formule");
+            ComboBox formulas = (ComboBox)Get(mWindow, "comboBoxFormula");
             formulas.SelectedItem = "Sum";
-            Click(mWindow, "buttonSeFormula_Click");
+            Click(mWindow, "buttonSetFormula_Click");
 
             Assert.IsType<RFractalFormulaSum>(fractal.GetFormula());
             Assert.Same(fractal.GetFormula(), ((PropertyGrid)Get(mWindow, "propertyGridFormula")).SelectedObject);

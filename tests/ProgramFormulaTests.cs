@@ -14,7 +14,7 @@ namespace LanredorTests
         {
             RFractal f = FractalFixture.Create();
             ComboBox box = new ComboBox();
-            f.FillCombox(box);
+            f.FillComboBox(box);
 
             Assert.Equal(new object[] { "ZPower", "ZPowerEx", "Sum" }, new System.Collections.ArrayList(box.Items).ToArray());
             Assert.Equal("LanredorZPowerPlugin.RFractalFormulaZPower", f.GetFormula().GetType().FullName);

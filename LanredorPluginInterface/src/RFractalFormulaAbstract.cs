@@ -119,18 +119,18 @@ namespace LanredorPluginInterface
         #endregion
 
         #region Set
-        public void SetmMandelBrot(RNumericImageAbstract nImage) { mMandelBrot = nImage; }
+        public void SetMandelbrot(RNumericImageAbstract nImage) { mMandelBrot = nImage; }
         public void SetGridArea(RGridArea nGridArea) { mGridArea = nGridArea; }
         public void SetCalculationInfo(RCalculationInfo nCalculationInfo) { mCalculationInfo = nCalculationInfo; }
         public void SetOptimization(RAreaOptimizationArray nOptimization) { mOptimization = nOptimization; }
         public void SetProgress(RProgress nProgress) { mProgress = nProgress; }
         public void SetBuddhaGridArea(RGridArea nGridArea) { mBuddhaGridArea = nGridArea; }
-        public void SetmBuddhabrotIn(RNumericImageAbstract nImage) { mBuddhabrotIn = nImage; }
-        public void SetmBuddhabrotOut(RNumericImageAbstract nImage) { mBuddhabrotOut = nImage; }
-        public void SetmCalculationPathIn(RNumericImageAbstract nImage) { mCalculationPathIn = nImage; }
-        public void SetmCalculationPathOut(RNumericImageAbstract nImage) { mCalculationPathOut = nImage; }
-        public void SetmTimeSpentIn(RNumericImageAbstract nImage) { mTimeSpentIn = nImage; }
-        public void SetmTimeSpentOut(RNumericImageAbstract nImage) { mTimeSpentOut = nImage; }
+        public void SetBuddhabrotIn(RNumericImageAbstract nImage) { mBuddhabrotIn = nImage; }
+        public void SetBuddhabrotOut(RNumericImageAbstract nImage) { mBuddhabrotOut = nImage; }
+        public void SetCalculationPathIn(RNumericImageAbstract nImage) { mCalculationPathIn = nImage; }
+        public void SetCalculationPathOut(RNumericImageAbstract nImage) { mCalculationPathOut = nImage; }
+        public void SetTimeSpentIn(RNumericImageAbstract nImage) { mTimeSpentIn = nImage; }
+        public void SetTimeSpentOut(RNumericImageAbstract nImage) { mTimeSpentOut = nImage; }
         #endregion
 
         #region Calculate

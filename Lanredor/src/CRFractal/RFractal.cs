@@ -23,12 +23,12 @@ namespace CRFractal
 
 		public LanredorPluginInterface.RCalculationInfo mCalculationInfo;
 
-		private Lanredor.LanredorPluginPluginHolder mPluginHolder;
+		private Lanredor.LanredorPluginHolder mPluginHolder;
 
 		public string mFileName;
 
 		#region Formulas
-		public void FillCombox ( ComboBox nComboBox ) {
+		public void FillComboBox ( ComboBox nComboBox ) {
 			nComboBox.Items.Clear ();
 			// MaxIndex is an exclusive bound, so item a in the combo box matches plugin index a.
 			for ( int a=0;a<this.mPluginHolder.MaxIndex;a++)
@@ -42,7 +42,7 @@ namespace CRFractal
 			this.mCalculationInfo		= new LanredorPluginInterface.RCalculationInfo();
 
 			// Plugins
-			this.mPluginHolder			= new Lanredor.LanredorPluginPluginHolder ( 50 );
+			this.mPluginHolder			= new Lanredor.LanredorPluginHolder ( 50 );
 			this.mPluginHolder.LoadPluginsFromDirectory ( Lanredor.MainWindow.StartDirectory );
 			this.mPluginHolder.AddPlugin ( new Lanredor.LanredorPlugin ( "ZPowerEx", new RFractalFormulaPluginInfo ( "ZPowerEx", typeof ( RFractalFormulaPowerEx ) ) ) );
 			this.mPluginHolder.AddPlugin ( new Lanredor.LanredorPlugin ( "Sum", new RFractalFormulaPluginInfo ( "Sum", typeof ( RFractalFormulaSum ) ) ) );
@@ -81,8 +81,8 @@ namespace CRFractal
 			
 
 			// The formula is given its starting images here. Output images reach it only through
-			// InitBuddbrotNumericImages, and only when their kind is enabled.
-			this.mFormula.SetmMandelBrot ( this.mMandelBrot );
+			// InitNumericImages, and only when their kind is enabled.
+			this.mFormula.SetMandelbrot ( this.mMandelBrot );
 			this.mFormula.SetGridArea ( this.mInputGridArea );
 			this.mFormula.SetCalculationInfo ( this.mCalculationInfo );
 
@@ -95,14 +95,14 @@ namespace CRFractal
 		/// The same RGridArea object is kept and only its Area changes. It is then passed to the
 		/// formula again.
 		/// </summary>
-		public void SetInutArea ( LanredorPluginInterface.RCommon.RArea nArea ) {
+		public void SetInputArea ( LanredorPluginInterface.RCommon.RArea nArea ) {
 			this.mInputGridArea.Area		= nArea;
 			this.mFormula.SetGridArea ( this.mInputGridArea );
 		}
 
 		/// <summary>
 		/// The output area is not passed to the formula here. Output images get it in
-		/// InitBuddbrotNumericImages, and only when they are enabled.
+		/// InitNumericImages, and only when they are enabled.
 		/// </summary>
 		public void SetOutputArea ( LanredorPluginInterface.RCommon.RArea nArea ) {
 			this.mOutputGridArea.Area		= nArea;
@@ -131,11 +131,11 @@ namespace CRFractal
 		/// the image it replaces. Disabled kinds keep their old instance and are not handed to the
 		/// formula again.
 		/// </summary>
-		protected void InitBuddbrotNumericImages () {
+		protected void InitNumericImages () {
 			if ( this.mCalculationInfo.MSet ) {
 				this.mMandelBrot				= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mInputGridArea.Grid, this.mMandelBrot.GetGradient () );
 				this.mMandelBrot.SetToInitValue ( 23 );
-				this.mFormula.SetmMandelBrot ( this.mMandelBrot );
+				this.mFormula.SetMandelbrot ( this.mMandelBrot );
 			}
 			// The input grid is passed on every run, even when MSet is off. This is because the
 			// InputGrid setter can swap the object without telling the formula.
@@ -147,7 +147,7 @@ namespace CRFractal
 				// Output images are counters, so they start from zero on every run.
 				this.mBuddhabrotIn.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
-				this.mFormula.SetmBuddhabrotIn ( this.mBuddhabrotIn );
+				this.mFormula.SetBuddhabrotIn ( this.mBuddhabrotIn );
 			}
 
 			// Buddhabrot-Outside
@@ -155,7 +155,7 @@ namespace CRFractal
 				this.mBuddhabrotOut			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mBuddhabrotOut.GetGradient () );
 				this.mBuddhabrotOut.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
-				this.mFormula.SetmBuddhabrotOut ( this.mBuddhabrotOut );
+				this.mFormula.SetBuddhabrotOut ( this.mBuddhabrotOut );
 			}
 
 			// Calculation Path - Inside
@@ -163,7 +163,7 @@ namespace CRFractal
 				this.mCalculationPathIn			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mCalculationPathIn.GetGradient () );
 				this.mCalculationPathIn.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
-				this.mFormula.SetmCalculationPathIn ( this.mCalculationPathIn );
+				this.mFormula.SetCalculationPathIn ( this.mCalculationPathIn );
 				// The function is set on the new image's gradient after it is built, so it applies
 				// to this run's image.
 				this.mCalculationPathIn.Gradient.Function	= Inferno.Utilities.MarkerList.RFunctions.Logaritmic;
@@ -174,7 +174,7 @@ namespace CRFractal
 				this.mCalculationPathOut			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mCalculationPathOut.GetGradient () );
 				this.mCalculationPathOut.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
-				this.mFormula.SetmCalculationPathOut ( this.mCalculationPathOut );
+				this.mFormula.SetCalculationPathOut ( this.mCalculationPathOut );
 				this.mCalculationPathOut.Gradient.Function	= Inferno.Utilities.MarkerList.RFunctions.Linear;
 			}
 
@@ -183,7 +183,7 @@ namespace CRFractal
 				this.mTimeSpentIn			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mTimeSpentIn.GetGradient () );
 				this.mTimeSpentIn.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
-				this.mFormula.SetmTimeSpentIn ( this.mTimeSpentIn );
+				this.mFormula.SetTimeSpentIn ( this.mTimeSpentIn );
 				this.mTimeSpentIn.Gradient.Function	= Inferno.Utilities.MarkerList.RFunctions.Logaritmic;
 			}
 
@@ -192,7 +192,7 @@ namespace CRFractal
 				this.mTimeSpentOut			= new LanredorPluginInterface.RNumericImage.RNumericImagePallete( this.mOutputGridArea.Grid, this.mTimeSpentOut.GetGradient () );
 				this.mTimeSpentOut.SetToInitValue ( 0 );
 				this.mFormula.SetBuddhaGridArea ( this.mOutputGridArea );
-				this.mFormula.SetmTimeSpentOut ( this.mTimeSpentOut );
+				this.mFormula.SetTimeSpentOut ( this.mTimeSpentOut );
 				this.mTimeSpentOut.Gradient.Function	= Inferno.Utilities.MarkerList.RFunctions.Logaritmic;
 			}
 
@@ -342,7 +342,7 @@ namespace CRFractal
 		/// the current grids.
 		/// </summary>
 		public void Calculate () {
-			this.InitBuddbrotNumericImages();
+			this.InitNumericImages();
 			this.mFormula.Calculate ();
 
 		}
@@ -364,7 +364,7 @@ namespace CRFractal
 			if ( this.mCalculationInfo.BuddhabrotOutside )
 				l_BuddhaOut					= this.mBuddhabrotOut;
 			
-			this.InitBuddbrotNumericImages();
+			this.InitNumericImages();
 			this.mFormula.Calculate ();
 
 			// Save the current Number
@@ -401,7 +401,7 @@ namespace CRFractal
 			if ( this.mCalculationInfo.BuddhabrotOutside )
 				l_BuddhaOut		= this.mBuddhabrotOut;
 
-			this.InitBuddbrotNumericImages();
+			this.InitNumericImages();
 			this.mFormula.Calculate ();
 
 			// Save the current Number

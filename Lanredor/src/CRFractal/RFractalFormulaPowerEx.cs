@@ -71,7 +71,7 @@ namespace CRFractal
         }
 
         /// <summary>
-        /// On each step mZ1 starts from InitZ and is multiplied by f(Z) mPower times, which gives
+        /// On each step W starts from InitZ and is multiplied by f(Z) mPower times, which gives
         /// f(Z)^mPower + pixel.
         /// </summary>
         protected override UInt32 Loop(Complex Z)
@@ -81,14 +81,14 @@ namespace CRFractal
 
             while (true)
             {
-                Complex mZ1 = InitZ(mPixel);
-                Complex mZTemp = GetFuncValue(Z, mFunction);
+                Complex W = InitZ(mPixel);
+                Complex F = GetFuncValue(Z, mFunction);
                 for (int i = 0; i < mPower; i++)
                 {
-                    mZ1 *= mZTemp;
+                    W *= F;
                 }
                 
-                Z = mZ1 + mPixel;
+                Z = W + mPixel;
                 mCounter++;
                 // The path is kept only when a Buddhabrot or path rendering option needs it.
                 if (mCalculationInfo.BuddhabrotInside || mCalculationInfo.BuddhabrotOutside ||

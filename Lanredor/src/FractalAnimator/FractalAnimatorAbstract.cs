@@ -75,7 +75,7 @@ namespace FractalAnimator
 			// Each frame is drawn into bm through g before AddFrame is called.
 			while (mTransitions.GetNextFrame(out transition))
 			{
-				mFractal.SetInutArea(transition.GetArea());
+				mFractal.SetInputArea(transition.GetArea());
 				mFractal.Calculate();
 				mFractal.Mandelbrot.DrawImage(g);
 				mAviWriter.AddFrame();

@@ -30,7 +30,7 @@ namespace Lanredor
             // The fractal must exist before the combo is filled and the windows are bound, since
             // every following call reads from it.
             mFractal = new RFractal();           
-            mFractal.FillCombox(comboBox1Formule);
+            mFractal.FillComboBox(comboBoxFormula);
             InitFractalWindows();
             rControlImageGridPanel1.SetNumericImage(mFractal.Mandelbrot);
             rControlImageColorings.SetNumericImage(mFractal.BuddhabrotOut);
@@ -38,7 +38,7 @@ namespace Lanredor
 
             rControlImageGridPanel1.SetOptimization(mFractal.Optimization);
             rControlFractalImages1.Fractal = mFractal;
-            // Setting Text selects the matching item and fires comboBox1_SelectedIndexChanged,
+            // Setting Text selects the matching item and fires comboBoxSelectDisplayMethod_SelectedIndexChanged,
             // which reassigns the Colorings image.
             comboBoxSelectDisplayMethod.Text = "Buddhabrot Outside";
         }
@@ -61,8 +61,8 @@ namespace Lanredor
 
         private System.Windows.Forms.Panel panelTop;
         private System.Windows.Forms.Panel panelBottom;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.MenuItem menuItem2;
+        private System.Windows.Forms.Panel panelMiddle;
+        private System.Windows.Forms.MenuItem menuDonate;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.MenuItem menuSave;
         private System.Windows.Forms.MenuItem menuExit;
@@ -87,7 +87,7 @@ namespace Lanredor
         private System.Windows.Forms.Button ButtonCalculateFormula;
         private System.Windows.Forms.Panel Images;
         private System.Windows.Forms.MainMenu mainMenu1;
-        private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem menuFile;
         private System.Windows.Forms.MenuItem menuSaveAs;
         private System.Windows.Forms.MenuItem menuOpen;
         private System.Windows.Forms.StatusBar statusBar1;
@@ -101,24 +101,24 @@ namespace Lanredor
         private System.Windows.Forms.SaveFileDialog saveFileImage;
         private System.Windows.Forms.TabPage tabImages;
         private RControlFractalImages rControlFractalImages1;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.ComboBox comboBox1Formule;
-        private System.Windows.Forms.Button buttonSeFormula;
+        private System.Windows.Forms.Button buttonCalculateToDisk;
+        private System.Windows.Forms.ComboBox comboBoxFormula;
+        private System.Windows.Forms.Button buttonSetFormula;
         private System.Windows.Forms.TabControl tabControlImages;
         private System.Windows.Forms.TabPage tabImageMandelBrot;
         private RControlImageGridPanel rControlImageGridPanel1;
-        private System.Windows.Forms.TabPage tabPageBubhabrotOut;
+        private System.Windows.Forms.TabPage tabPageColorings;
         private System.Windows.Forms.Panel panelImage;
         RControlImageGridPanel rControlImageColorings;
-        private System.Windows.Forms.MenuItem menuItem3;
-        private System.Windows.Forms.MenuItem menuItem4;
+        private System.Windows.Forms.MenuItem menuHelp;
+        private System.Windows.Forms.MenuItem menuAbout;
         private System.Windows.Forms.MenuItem menuItemHelp;
         private System.Windows.Forms.PropertyGrid propertyGridCalculations;
         private System.Windows.Forms.Panel panelCalculationsGrid;
         private System.Windows.Forms.TabPage tabPageOptimization;
         private RControlAreaArray rControlAreaArray1;
         private System.Windows.Forms.Panel panelSelection;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelDisplayMethod;
         private System.Windows.Forms.ComboBox comboBoxSelectDisplayMethod;
         private RControlColorGradient mFormGradientInferno;
 
@@ -138,14 +138,14 @@ namespace Lanredor
             this.toolBarButtonGradient = new System.Windows.Forms.ToolBarButton();
             this.panelBottom = new System.Windows.Forms.Panel();
             this.statusBar1 = new System.Windows.Forms.StatusBar();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.panelMiddle = new System.Windows.Forms.Panel();
             this.paneAll = new System.Windows.Forms.Panel();
             this.Properties = new System.Windows.Forms.Panel();
             this.tabFractalProperties = new System.Windows.Forms.TabControl();
             this.tabPageCalculations = new System.Windows.Forms.TabPage();
             this.propertyGridCalculations = new System.Windows.Forms.PropertyGrid();
             this.panelCalculationsButtons = new System.Windows.Forms.Panel();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonCalculateToDisk = new System.Windows.Forms.Button();
             this.ButtonRenderToDisk = new System.Windows.Forms.Button();
             this.rProgressCalculation = new LanredorPluginInterface.RProgress();
             this.ButtonCalculateFormula = new System.Windows.Forms.Button();
@@ -154,8 +154,8 @@ namespace Lanredor
             this.panelFormulaInfo = new System.Windows.Forms.Panel();
             this.propertyGridFormula = new System.Windows.Forms.PropertyGrid();
             this.PanelFormulaButtons = new System.Windows.Forms.Panel();
-            this.buttonSeFormula = new System.Windows.Forms.Button();
-            this.comboBox1Formule = new System.Windows.Forms.ComboBox();
+            this.buttonSetFormula = new System.Windows.Forms.Button();
+            this.comboBoxFormula = new System.Windows.Forms.ComboBox();
             this.PanelFormulaProperties = new System.Windows.Forms.Panel();
             this.labelFormula = new System.Windows.Forms.Label();
             this.tabPageGrids = new System.Windows.Forms.TabPage();
@@ -172,28 +172,28 @@ namespace Lanredor
             this.tabControlImages = new System.Windows.Forms.TabControl();
             this.tabImageMandelBrot = new System.Windows.Forms.TabPage();
             this.rControlImageGridPanel1 = new RControlImageGridPanel();
-            this.tabPageBubhabrotOut = new System.Windows.Forms.TabPage();
+            this.tabPageColorings = new System.Windows.Forms.TabPage();
             this.panelImage = new System.Windows.Forms.Panel();
             this.panelSelection = new System.Windows.Forms.Panel();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelDisplayMethod = new System.Windows.Forms.Label();
             this.comboBoxSelectDisplayMethod = new System.Windows.Forms.ComboBox();
             this.rControlImageColorings = new RControlImageGridPanel();
-            this.menuItem2 = new System.Windows.Forms.MenuItem();
+            this.menuDonate = new System.Windows.Forms.MenuItem();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.menuSave = new System.Windows.Forms.MenuItem();
             this.menuExit = new System.Windows.Forms.MenuItem();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.menuFile = new System.Windows.Forms.MenuItem();
             this.menuSaveAs = new System.Windows.Forms.MenuItem();
             this.menuOpen = new System.Windows.Forms.MenuItem();
-            this.menuItem3 = new System.Windows.Forms.MenuItem();
+            this.menuHelp = new System.Windows.Forms.MenuItem();
             this.menuItemHelp = new System.Windows.Forms.MenuItem();
-            this.menuItem4 = new System.Windows.Forms.MenuItem();
+            this.menuAbout = new System.Windows.Forms.MenuItem();
             this.saveFileImage = new System.Windows.Forms.SaveFileDialog();
             this.panelTop.SuspendLayout();
             this.panelBottom.SuspendLayout();
-            this.panel1.SuspendLayout();
+            this.panelMiddle.SuspendLayout();
             this.paneAll.SuspendLayout();
             this.Properties.SuspendLayout();
             this.tabFractalProperties.SuspendLayout();
@@ -212,7 +212,7 @@ namespace Lanredor
             this.Images.SuspendLayout();
             this.tabControlImages.SuspendLayout();
             this.tabImageMandelBrot.SuspendLayout();
-            this.tabPageBubhabrotOut.SuspendLayout();
+            this.tabPageColorings.SuspendLayout();
             this.panelImage.SuspendLayout();
             this.panelSelection.SuspendLayout();
             this.SuspendLayout();
@@ -278,14 +278,14 @@ namespace Lanredor
             this.statusBar1.TabIndex = 0;
             this.statusBar1.Text = "statusBar1";
             // 
-            // panel1
+            // panelMiddle
             // 
-            this.panel1.Controls.Add(this.paneAll);
-            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panel1.Location = new System.Drawing.Point(0, 56);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(1020, 603);
-            this.panel1.TabIndex = 2;
+            this.panelMiddle.Controls.Add(this.paneAll);
+            this.panelMiddle.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelMiddle.Location = new System.Drawing.Point(0, 56);
+            this.panelMiddle.Name = "panelMiddle";
+            this.panelMiddle.Size = new System.Drawing.Size(1020, 603);
+            this.panelMiddle.TabIndex = 2;
             // 
             // paneAll
             // 
@@ -350,7 +350,7 @@ namespace Lanredor
             // panelCalculationsButtons
             // 
             this.panelCalculationsButtons.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.panelCalculationsButtons.Controls.Add(this.button1);
+            this.panelCalculationsButtons.Controls.Add(this.buttonCalculateToDisk);
             this.panelCalculationsButtons.Controls.Add(this.ButtonRenderToDisk);
             this.panelCalculationsButtons.Controls.Add(this.rProgressCalculation);
             this.panelCalculationsButtons.Controls.Add(this.ButtonCalculateFormula);
@@ -359,15 +359,15 @@ namespace Lanredor
             this.panelCalculationsButtons.Size = new System.Drawing.Size(236, 238);
             this.panelCalculationsButtons.TabIndex = 1;
             // 
-            // button1
+            // buttonCalculateToDisk
             // 
-            this.button1.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.button1.Location = new System.Drawing.Point(35, 114);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(152, 32);
-            this.button1.TabIndex = 3;
-            this.button1.Text = "Calculate to Disk";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonCalculateToDisk.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.buttonCalculateToDisk.Location = new System.Drawing.Point(35, 114);
+            this.buttonCalculateToDisk.Name = "buttonCalculateToDisk";
+            this.buttonCalculateToDisk.Size = new System.Drawing.Size(152, 32);
+            this.buttonCalculateToDisk.TabIndex = 3;
+            this.buttonCalculateToDisk.Text = "Calculate to Disk";
+            this.buttonCalculateToDisk.Click += new System.EventHandler(this.buttonCalculateToDisk_Click);
             // 
             // ButtonRenderToDisk
             // 
@@ -439,33 +439,33 @@ namespace Lanredor
             // 
             // PanelFormulaButtons
             // 
-            this.PanelFormulaButtons.Controls.Add(this.buttonSeFormula);
-            this.PanelFormulaButtons.Controls.Add(this.comboBox1Formule);
+            this.PanelFormulaButtons.Controls.Add(this.buttonSetFormula);
+            this.PanelFormulaButtons.Controls.Add(this.comboBoxFormula);
             this.PanelFormulaButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.PanelFormulaButtons.Location = new System.Drawing.Point(0, 459);
             this.PanelFormulaButtons.Name = "PanelFormulaButtons";
             this.PanelFormulaButtons.Size = new System.Drawing.Size(247, 100);
             this.PanelFormulaButtons.TabIndex = 1;
             // 
-            // buttonSeFormula
+            // buttonSetFormula
             // 
-            this.buttonSeFormula.Location = new System.Drawing.Point(46, 63);
-            this.buttonSeFormula.Name = "buttonSeFormula";
-            this.buttonSeFormula.Size = new System.Drawing.Size(137, 27);
-            this.buttonSeFormula.TabIndex = 3;
-            this.buttonSeFormula.Text = "Set Formula";
-            this.buttonSeFormula.UseVisualStyleBackColor = true;
-            this.buttonSeFormula.Click += new System.EventHandler(this.buttonSeFormula_Click);
+            this.buttonSetFormula.Location = new System.Drawing.Point(46, 63);
+            this.buttonSetFormula.Name = "buttonSetFormula";
+            this.buttonSetFormula.Size = new System.Drawing.Size(137, 27);
+            this.buttonSetFormula.TabIndex = 3;
+            this.buttonSetFormula.Text = "Set Formula";
+            this.buttonSetFormula.UseVisualStyleBackColor = true;
+            this.buttonSetFormula.Click += new System.EventHandler(this.buttonSetFormula_Click);
             // 
-            // comboBox1Formule
+            // comboBoxFormula
             // 
-            this.comboBox1Formule.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBox1Formule.FormattingEnabled = true;
-            this.comboBox1Formule.Location = new System.Drawing.Point(7, 36);
-            this.comboBox1Formule.Name = "comboBox1Formule";
-            this.comboBox1Formule.Size = new System.Drawing.Size(228, 21);
-            this.comboBox1Formule.TabIndex = 0;
-            this.comboBox1Formule.SelectedIndexChanged += new System.EventHandler(this.comboBox1Formule_SelectedIndexChanged);
+            this.comboBoxFormula.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxFormula.FormattingEnabled = true;
+            this.comboBoxFormula.Location = new System.Drawing.Point(7, 36);
+            this.comboBoxFormula.Name = "comboBoxFormula";
+            this.comboBoxFormula.Size = new System.Drawing.Size(228, 21);
+            this.comboBoxFormula.TabIndex = 0;
+            this.comboBoxFormula.SelectedIndexChanged += new System.EventHandler(this.comboBoxFormula_SelectedIndexChanged);
             // 
             // PanelFormulaProperties
             // 
@@ -484,7 +484,7 @@ namespace Lanredor
             this.labelFormula.Name = "labelFormula";
             this.labelFormula.Size = new System.Drawing.Size(247, 136);
             this.labelFormula.TabIndex = 0;
-            this.labelFormula.Text = "label1";
+            this.labelFormula.Text = "labelDisplayMethod";
             this.labelFormula.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // tabPageGrids
@@ -597,7 +597,7 @@ namespace Lanredor
             // tabControlImages
             // 
             this.tabControlImages.Controls.Add(this.tabImageMandelBrot);
-            this.tabControlImages.Controls.Add(this.tabPageBubhabrotOut);
+            this.tabControlImages.Controls.Add(this.tabPageColorings);
             this.tabControlImages.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlImages.Location = new System.Drawing.Point(0, 0);
             this.tabControlImages.Name = "tabControlImages";
@@ -624,16 +624,16 @@ namespace Lanredor
             this.rControlImageGridPanel1.Size = new System.Drawing.Size(1010, 575);
             this.rControlImageGridPanel1.TabIndex = 0;
             // 
-            // tabPageBubhabrotOut
+            // tabPageColorings
             // 
-            this.tabPageBubhabrotOut.Controls.Add(this.panelImage);
-            this.tabPageBubhabrotOut.Location = new System.Drawing.Point(4, 22);
-            this.tabPageBubhabrotOut.Name = "tabPageBubhabrotOut";
-            this.tabPageBubhabrotOut.Size = new System.Drawing.Size(1010, 575);
-            this.tabPageBubhabrotOut.TabIndex = 1;
-            this.tabPageBubhabrotOut.Text = "Colorings";
-            this.tabPageBubhabrotOut.Visible = false;
-            this.tabPageBubhabrotOut.Click += new System.EventHandler(this.tabPageBubhabrotOut_Click);
+            this.tabPageColorings.Controls.Add(this.panelImage);
+            this.tabPageColorings.Location = new System.Drawing.Point(4, 22);
+            this.tabPageColorings.Name = "tabPageColorings";
+            this.tabPageColorings.Size = new System.Drawing.Size(1010, 575);
+            this.tabPageColorings.TabIndex = 1;
+            this.tabPageColorings.Text = "Colorings";
+            this.tabPageColorings.Visible = false;
+            this.tabPageColorings.Click += new System.EventHandler(this.tabPageColorings_Click);
             // 
             // panelImage
             // 
@@ -647,7 +647,7 @@ namespace Lanredor
             // 
             // panelSelection
             // 
-            this.panelSelection.Controls.Add(this.label1);
+            this.panelSelection.Controls.Add(this.labelDisplayMethod);
             this.panelSelection.Controls.Add(this.comboBoxSelectDisplayMethod);
             this.panelSelection.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelSelection.Location = new System.Drawing.Point(0, 0);
@@ -655,15 +655,15 @@ namespace Lanredor
             this.panelSelection.Size = new System.Drawing.Size(757, 56);
             this.panelSelection.TabIndex = 2;
             // 
-            // label1
+            // labelDisplayMethod
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label1.Location = new System.Drawing.Point(78, 14);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(102, 16);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "Display Method";
+            this.labelDisplayMethod.AutoSize = true;
+            this.labelDisplayMethod.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelDisplayMethod.Location = new System.Drawing.Point(78, 14);
+            this.labelDisplayMethod.Name = "labelDisplayMethod";
+            this.labelDisplayMethod.Size = new System.Drawing.Size(102, 16);
+            this.labelDisplayMethod.TabIndex = 1;
+            this.labelDisplayMethod.Text = "Display Method";
             // 
             // comboBoxSelectDisplayMethod
             // 
@@ -681,7 +681,7 @@ namespace Lanredor
             this.comboBoxSelectDisplayMethod.Name = "comboBoxSelectDisplayMethod";
             this.comboBoxSelectDisplayMethod.Size = new System.Drawing.Size(296, 21);
             this.comboBoxSelectDisplayMethod.TabIndex = 0;
-            this.comboBoxSelectDisplayMethod.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.comboBoxSelectDisplayMethod.SelectedIndexChanged += new System.EventHandler(this.comboBoxSelectDisplayMethod_SelectedIndexChanged);
             // 
             // rControlImageColorings
             // 
@@ -691,10 +691,10 @@ namespace Lanredor
             this.rControlImageColorings.Size = new System.Drawing.Size(757, 575);
             this.rControlImageColorings.TabIndex = 1;
             // 
-            // menuItem2
+            // menuDonate
             // 
-            this.menuItem2.Index = 4;
-            this.menuItem2.Text = "Donate";
+            this.menuDonate.Index = 4;
+            this.menuDonate.Text = "Donate";
             // 
             // saveFileDialog1
             // 
@@ -715,19 +715,19 @@ namespace Lanredor
             // mainMenu1
             // 
             this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem1,
-            this.menuItem3});
+            this.menuFile,
+            this.menuHelp});
             // 
-            // menuItem1
+            // menuFile
             // 
-            this.menuItem1.Index = 0;
-            this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuFile.Index = 0;
+            this.menuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuSave,
             this.menuSaveAs,
             this.menuOpen,
             this.menuExit,
-            this.menuItem2});
-            this.menuItem1.Text = "File";
+            this.menuDonate});
+            this.menuFile.Text = "File";
             // 
             // menuSaveAs
             // 
@@ -741,13 +741,13 @@ namespace Lanredor
             this.menuOpen.Text = "Open";
             this.menuOpen.Click += new System.EventHandler(this.menuOpen_Click);
             // 
-            // menuItem3
+            // menuHelp
             // 
-            this.menuItem3.Index = 1;
-            this.menuItem3.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuHelp.Index = 1;
+            this.menuHelp.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItemHelp,
-            this.menuItem4});
-            this.menuItem3.Text = "Help";
+            this.menuAbout});
+            this.menuHelp.Text = "Help";
             // 
             // menuItemHelp
             // 
@@ -755,17 +755,17 @@ namespace Lanredor
             this.menuItemHelp.Text = "Help";
             this.menuItemHelp.Click += new System.EventHandler(this.menuItemHelp_Click);
             // 
-            // menuItem4
+            // menuAbout
             // 
-            this.menuItem4.Index = 1;
-            this.menuItem4.Text = "About";
-            this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
+            this.menuAbout.Index = 1;
+            this.menuAbout.Text = "About";
+            this.menuAbout.Click += new System.EventHandler(this.menuAbout_Click);
             // 
             // MainWindow
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(1020, 683);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.panelMiddle);
             this.Controls.Add(this.panelBottom);
             this.Controls.Add(this.panelTop);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -778,7 +778,7 @@ namespace Lanredor
             this.panelTop.ResumeLayout(false);
             this.panelTop.PerformLayout();
             this.panelBottom.ResumeLayout(false);
-            this.panel1.ResumeLayout(false);
+            this.panelMiddle.ResumeLayout(false);
             this.paneAll.ResumeLayout(false);
             this.Properties.ResumeLayout(false);
             this.tabFractalProperties.ResumeLayout(false);
@@ -797,7 +797,7 @@ namespace Lanredor
             this.Images.ResumeLayout(false);
             this.tabControlImages.ResumeLayout(false);
             this.tabImageMandelBrot.ResumeLayout(false);
-            this.tabPageBubhabrotOut.ResumeLayout(false);
+            this.tabPageColorings.ResumeLayout(false);
             this.panelImage.ResumeLayout(false);
             this.panelSelection.ResumeLayout(false);
             this.panelSelection.PerformLayout();
@@ -1038,7 +1038,7 @@ namespace Lanredor
                     mFormGradientInferno.SetMarkers(mFractal.BuddhabrotOut.Gradient);
 
                     // These strings must match the combo's item texts exactly, as in
-                    // comboBox1_SelectedIndexChanged; a changed item text silently falls back to
+                    // comboBoxSelectDisplayMethod_SelectedIndexChanged; a changed item text silently falls back to
                     // the Buddhabrot Outside gradient.
                     if (comboBoxSelectDisplayMethod.Text == "Buddhabrot Outside")
                     {
@@ -1111,7 +1111,7 @@ namespace Lanredor
             mFractal.RenderToDisk();
         }
 
-        private void button1_Click(object sender, System.EventArgs e)
+        private void buttonCalculateToDisk_Click(object sender, System.EventArgs e)
         {
            mFractal.CalculateToDisk();
         }
@@ -1126,9 +1126,9 @@ namespace Lanredor
 
         }
 
-        private void buttonSeFormula_Click(object sender, System.EventArgs e)
+        private void buttonSetFormula_Click(object sender, System.EventArgs e)
         {
-            mFractal.SetFormula(comboBox1Formule.Text);
+            mFractal.SetFormula(comboBoxFormula.Text);
             // SetFormula replaces the formula object, so the property grid must be pointed at the
             // new one rather than just refreshed.
             propertyGridFormula.SelectedObject = mFractal.GetFormula();
@@ -1149,7 +1149,7 @@ namespace Lanredor
 
         }
 
-        private void tabPageBubhabrotOut_Click(object sender, System.EventArgs e)
+        private void tabPageColorings_Click(object sender, System.EventArgs e)
         {
 
         }
@@ -1159,7 +1159,7 @@ namespace Lanredor
         /// only when the matching calculation flag is set, so a method that was not calculated is
         /// not drawn.
         /// </summary>
-        private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void comboBoxSelectDisplayMethod_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             if (comboBoxSelectDisplayMethod.Text == "Buddhabrot Outside")
             {
@@ -1199,12 +1199,12 @@ namespace Lanredor
             }
         }
 
-        private void comboBox1Formule_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void comboBoxFormula_SelectedIndexChanged(object sender, System.EventArgs e)
         {
 
         }
 
-        private void menuItem4_Click(object sender, System.EventArgs e)
+        private void menuAbout_Click(object sender, System.EventArgs e)
         {
             AboutDialog ad = new AboutDialog();
             ad.Show();

@@ -21,7 +21,7 @@ namespace Lanredor
             this.buttonLoadNumericImage = new System.Windows.Forms.Button();
             this.panelImagesBottom = new System.Windows.Forms.Panel();
             this.panelImagesTop = new System.Windows.Forms.Panel();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelDisplayMethod = new System.Windows.Forms.Label();
             this.comboBoxSelectDisplayMethod = new System.Windows.Forms.ComboBox();
             this.saveFileNumericImage = new System.Windows.Forms.SaveFileDialog();
             this.saveFileImage = new System.Windows.Forms.SaveFileDialog();
@@ -81,7 +81,7 @@ namespace Lanredor
             // 
             // panelImagesTop
             // 
-            this.panelImagesTop.Controls.Add(this.label1);
+            this.panelImagesTop.Controls.Add(this.labelDisplayMethod);
             this.panelImagesTop.Controls.Add(this.comboBoxSelectDisplayMethod);
             this.panelImagesTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelImagesTop.Location = new System.Drawing.Point(0, 0);
@@ -89,15 +89,15 @@ namespace Lanredor
             this.panelImagesTop.Size = new System.Drawing.Size(228, 145);
             this.panelImagesTop.TabIndex = 3;
             // 
-            // label1
+            // labelDisplayMethod
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label1.Location = new System.Drawing.Point(26, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(102, 16);
-            this.label1.TabIndex = 3;
-            this.label1.Text = "Display Method";
+            this.labelDisplayMethod.AutoSize = true;
+            this.labelDisplayMethod.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelDisplayMethod.Location = new System.Drawing.Point(26, 15);
+            this.labelDisplayMethod.Name = "labelDisplayMethod";
+            this.labelDisplayMethod.Size = new System.Drawing.Size(102, 16);
+            this.labelDisplayMethod.TabIndex = 3;
+            this.labelDisplayMethod.Text = "Display Method";
             // 
             // comboBoxSelectDisplayMethod
             // 
@@ -155,7 +155,7 @@ namespace Lanredor
         private System.Windows.Forms.SaveFileDialog saveFileNumericImage;
         private System.Windows.Forms.SaveFileDialog saveFileImage;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelDisplayMethod;
         private System.Windows.Forms.ComboBox comboBoxSelectDisplayMethod;
     }
 }

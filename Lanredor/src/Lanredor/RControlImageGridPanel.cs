@@ -14,7 +14,7 @@ namespace Lanredor
 		private System.Windows.Forms.Panel panelBottom;
 		private System.Windows.Forms.CheckBox checkBoxChangeArea;
 		private System.Windows.Forms.CheckBox checkBoxShowOptimizations;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button buttonRefresh;
 		
 		public RPictureBoxAreaPanel rPictureBoxArea1;
 		/// <summary> 
@@ -54,7 +54,7 @@ namespace Lanredor
 		{
 			this.components = new System.ComponentModel.Container();
 			this.panelBottom = new System.Windows.Forms.Panel();
-			this.button1 = new System.Windows.Forms.Button();
+			this.buttonRefresh = new System.Windows.Forms.Button();
 			this.checkBoxShowOptimizations = new System.Windows.Forms.CheckBox();
 			this.checkBoxChangeArea = new System.Windows.Forms.CheckBox();
 			this.rPictureBoxArea1 = new Lanredor.RPictureBoxAreaPanel(this.components);
@@ -63,7 +63,7 @@ namespace Lanredor
 			// 
 			// panelBottom
 			// 
-			this.panelBottom.Controls.Add(this.button1);
+			this.panelBottom.Controls.Add(this.buttonRefresh);
 			this.panelBottom.Controls.Add(this.checkBoxShowOptimizations);
 			this.panelBottom.Controls.Add(this.checkBoxChangeArea);
 			this.panelBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -72,15 +72,15 @@ namespace Lanredor
 			this.panelBottom.Size = new System.Drawing.Size(408, 32);
 			this.panelBottom.TabIndex = 1;
 			// 
-			// button1
+			// buttonRefresh
 			// 
-			this.button1.Location = new System.Drawing.Point(346, 6);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(60, 25);
-			this.button1.TabIndex = 2;
-			this.button1.Text = "Refresh";
-			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.buttonRefresh.Location = new System.Drawing.Point(346, 6);
+			this.buttonRefresh.Name = "buttonRefresh";
+			this.buttonRefresh.Size = new System.Drawing.Size(60, 25);
+			this.buttonRefresh.TabIndex = 2;
+			this.buttonRefresh.Text = "Refresh";
+			this.buttonRefresh.UseVisualStyleBackColor = true;
+			this.buttonRefresh.Click += new System.EventHandler(this.buttonRefresh_Click);
 			// 
 			// checkBoxShowOptimizations
 			// 
@@ -179,7 +179,7 @@ namespace Lanredor
 			rPictureBoxArea1.ShowOptimization = checkBoxShowOptimizations.Checked;
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void buttonRefresh_Click(object sender, System.EventArgs e)
 		{
 			rPictureBoxArea1.DrawSelected(true);
 		}

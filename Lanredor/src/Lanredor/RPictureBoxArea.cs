@@ -203,25 +203,25 @@ namespace Lanredor
 
 		public void DrawSelected (bool force)
 		{
-			// This local shadows the field mArea and holds the selection in pixel coordinates.
-			RArea mArea = GetPictureCoord();
+			// The selection in pixel coordinates.
+			RArea pictureArea = GetPictureCoord();
 
 			// Paint passes force so the selection stays visible when no drag is running.
 			if ((mState != RControlState.None) || force) 
 			{
 				// draw area only.                
-				DrawArea(mArea, Color.Aqua, true);
+				DrawArea(pictureArea, Color.Aqua, true);
 
 				// Draw 4 small squares.                
-				if (mArea != null)
+				if (pictureArea != null)
 				{
 					Graphics g = this.CreateGraphics();
 					Brush b = new SolidBrush(Color.Aqua);
 					// 8x8 handles centred on each corner, hence the -4 offset.
-					g.FillRectangle(b, (int)mArea.Left - 4, (int)mArea.Top - 4, 8, 8);
-					g.FillRectangle(b, (int)mArea.Right - 4, (int)mArea.Top - 4, 8, 8);
-					g.FillRectangle(b, (int)mArea.Left - 4, (int)mArea.Bottom - 4, 8, 8);
-					g.FillRectangle(b, (int)mArea.Right - 4, (int)mArea.Bottom - 4, 8, 8);				
+					g.FillRectangle(b, (int)pictureArea.Left - 4, (int)pictureArea.Top - 4, 8, 8);
+					g.FillRectangle(b, (int)pictureArea.Right - 4, (int)pictureArea.Top - 4, 8, 8);
+					g.FillRectangle(b, (int)pictureArea.Left - 4, (int)pictureArea.Bottom - 4, 8, 8);
+					g.FillRectangle(b, (int)pictureArea.Right - 4, (int)pictureArea.Bottom - 4, 8, 8);				
 					b.Dispose();
 					g.Dispose();
 				}

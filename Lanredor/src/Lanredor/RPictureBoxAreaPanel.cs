@@ -156,18 +156,18 @@ namespace Lanredor
         /// </summary>
         public void DrawSelected(bool force)
         {
-            RArea mPicture = GetPictureCoord();
+            RArea pictureArea = GetPictureCoord();
             if (mState != RControlState.None || force)
             {
-                DrawArea(mPicture, Color.Aqua, true);
-                if (mPicture != null)
+                DrawArea(pictureArea, Color.Aqua, true);
+                if (pictureArea != null)
                 {
                     Graphics g = this.CreateGraphics();
                     Brush b = new SolidBrush(Color.Aqua);
-                    g.FillRectangle(b, (int)mPicture.Left - 4, (int)mPicture.Top - 4, 8, 8);
-                    g.FillRectangle(b, (int)mPicture.Right - 4, (int)mPicture.Top - 4, 8, 8);
-                    g.FillRectangle(b, (int)mPicture.Left - 4, (int)mPicture.Bottom - 4, 8, 8);
-                    g.FillRectangle(b, (int)mPicture.Right - 4, (int)mPicture.Bottom - 4, 8, 8);
+                    g.FillRectangle(b, (int)pictureArea.Left - 4, (int)pictureArea.Top - 4, 8, 8);
+                    g.FillRectangle(b, (int)pictureArea.Right - 4, (int)pictureArea.Top - 4, 8, 8);
+                    g.FillRectangle(b, (int)pictureArea.Left - 4, (int)pictureArea.Bottom - 4, 8, 8);
+                    g.FillRectangle(b, (int)pictureArea.Right - 4, (int)pictureArea.Bottom - 4, 8, 8);
                     b.Dispose();
                     g.Dispose();
                 }
@@ -183,17 +183,17 @@ namespace Lanredor
         private void DrawOptimizations()
         {
             int num = mOptimizations.GetMaxIndex();
-            RArea mPicture;
+            RArea pictureArea;
             for (int k = 0; k < num; k++)
             {
-                mPicture = GetPictureCoord(mOptimizations[k]);
+                pictureArea = GetPictureCoord(mOptimizations[k]);
                 if (k == mOptimizations.Active)
                 {
                     if (mMode!= RControlMode.Optimization)
-                    DrawArea(mPicture, Color.Gold, false);
+                    DrawArea(pictureArea, Color.Gold, false);
                 }
                 else
-                    DrawArea(mPicture, Color.Gold, false);
+                    DrawArea(pictureArea, Color.Gold, false);
 
             }    
         }

@@ -24,7 +24,7 @@ namespace Lanredor
 	/// <summary>
 	/// Fixed-capacity store filled in order. MaxIndex is the count of stored plugins.
 	/// </summary>
-	public class LanredorPluginPluginHolder
+	public class LanredorPluginHolder
 	{
 		// this is the maximum index of the plugin holder.
 		private int mMaxIndex;
@@ -37,7 +37,7 @@ namespace Lanredor
 			get { return (mMaxIndex); }
 		}
 
-		public LanredorPluginPluginHolder (int Size)
+		public LanredorPluginHolder (int Size)
 		{
 			mMaxIndex = 0;
 			mPlugins = new LanredorPlugin[Size];
@@ -85,8 +85,8 @@ namespace Lanredor
 					PluginName = PluginName.Remove(PluginName.Length-4);
 					objHandle = Activator.CreateInstanceFrom(fileInfo.Name, PluginName + ".PluginInfo");
 					// Every matching DLL must contain that type, and it must implement IPluginInfo.
-					IPluginInfo pluginInto = objHandle.Unwrap() as IPluginInfo;
-					AddPlugin(new LanredorPlugin(pluginInto.Name, pluginInto));
+					IPluginInfo pluginInfo = objHandle.Unwrap() as IPluginInfo;
+					AddPlugin(new LanredorPlugin(pluginInfo.Name, pluginInfo));
 				}
 			}
 			finally
