@@ -111,9 +111,9 @@ namespace LanredorPluginInterface
 
         public virtual void LoadFromFile(StreamReader sr)
         {
-            string line = sr.ReadLine();
+            sr.ReadLine();
             mName = sr.ReadLine();
-            line = sr.ReadLine();
+            sr.ReadLine();
             mMaxIterations = Convert.ToUInt32(sr.ReadLine());
         }
         #endregion

@@ -66,7 +66,7 @@ namespace FractalAnimator
 			// 25 frames per second at 400x400. The last key point at frame 140 falls at 140/25 =
 			// 5.6 s.
 			System.Drawing.Bitmap bm = mAviWriter.Open("test.avi", 25, res, res);
-			System.Drawing.Graphics g = System.Drawing.Graphics.FromImage((System.Drawing.Image)bm);
+			System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bm);
 			
 			// Schleife für Animationspunkte
 			mTransitions.ResetAnimator();

@@ -45,10 +45,10 @@ namespace FractalAnimator
         {
             NewPosition = new PositionFractalAnimator();
 
-            NewPosition.Size.Set(mStart.Size+(mEnd.Size-mStart.Size)*((double)ActiveFrame/(double)NumberOfFrames));
-            NewPosition.Center.Set(mStart.Center + (mEnd.Center - mStart.Center) * ((double)ActiveFrame / (double)NumberOfFrames));
+            NewPosition.Size.Set(mStart.Size+(mEnd.Size-mStart.Size)*((double)ActiveFrame/NumberOfFrames));
+            NewPosition.Center.Set(mStart.Center + (mEnd.Center - mStart.Center) * ((double)ActiveFrame / NumberOfFrames));
 
-            NewPosition.Zoom = mStart.Zoom+(mEnd.Zoom-mStart.Zoom)*((double)ActiveFrame/(double)NumberOfFrames);
+            NewPosition.Zoom = mStart.Zoom+(mEnd.Zoom-mStart.Zoom)*((double)ActiveFrame/NumberOfFrames);
             ActiveFrame++;
             if (ActiveFrame < NumberOfFrames)
                 return true;

@@ -45,8 +45,7 @@ namespace Lanredor
 
 		public void LoadPluginsFromDirectory ()
 		{
-			string currentDirectory = Directory.GetCurrentDirectory();
-			LoadPluginsFromDirectory(currentDirectory);		
+			LoadPluginsFromDirectory(Directory.GetCurrentDirectory());		
 		}
 
 		public string GetName (int index)

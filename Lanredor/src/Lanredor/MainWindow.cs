@@ -1022,9 +1022,8 @@ namespace Lanredor
         {
             // The selected image tab decides which gradient is edited: 0 is the Mandelbrot tab, 1
             // the Colorings tab. Any other index leaves the editor without markers set.
-            int t = tabControlImages.SelectedIndex;            
             mFormGradientInferno = new RControlColorGradient();
-            switch (t)
+            switch (tabControlImages.SelectedIndex)
             {
                 case (0):
 
@@ -1206,8 +1205,7 @@ namespace Lanredor
 
         private void menuAbout_Click(object sender, System.EventArgs e)
         {
-            AboutDialog ad = new AboutDialog();
-            ad.Show();
+            new AboutDialog().Show();
         }
 
         private void menuItemHelp_Click(object sender, System.EventArgs e)

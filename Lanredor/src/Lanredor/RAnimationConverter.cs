@@ -33,9 +33,6 @@ namespace Lanredor
 
         public void Convert(string fileName)
         {
-            string a;
-
-
             Bitmap tBitmap = aviStream.GetBitmap(0);
             RColorHolder rc = new RColorHolder();
             RNumericImageTexture ti = new RNumericImageTexture(tBitmap.Width, tBitmap.Height);
@@ -52,8 +49,6 @@ namespace Lanredor
             {
                 using (Bitmap frame = aviStream.GetBitmap(i))
                     tBitmap = new Bitmap(frame);
-                a = fileName + i;
-                a = a + ".bmp";
                 // Each pixel of ti takes the index of the frame pixel's colour.
                 for (int y = 0; y < tBitmap.Height; y++)
                     for (int x = 0; x < tBitmap.Width; x++)

@@ -100,7 +100,7 @@ namespace Lanredor
 		private void NextState()
 		{
 			// get next state.
-			mState = (RControlState) (((int)mState + 1)%(int)3);
+			mState = (RControlState) (((int)mState + 1)%3);
 		}
 
 		/// <summary> 
@@ -165,10 +165,9 @@ namespace Lanredor
 			double factorWidth = mArea.Width/this.Width;
 			double factorHeight = mArea.Height/this.Height;
 
-			RVector result = new RVector(
+			return new RVector(
 				nVector.X*factorWidth + mArea.Left,
 				nVector.Y*factorHeight + mArea.Top);
-			return result;
 		}
 
 		// this functions areas.
@@ -179,10 +178,9 @@ namespace Lanredor
 			double factorWidth = this.Width/mArea.Width;
 			double factorHeight = this.Height/mArea.Height;
 
-			RVector result = new RVector(
+			return new RVector(
 				(nVector.X-mArea.Left)*factorWidth,
 				(nVector.Y-mArea.Top)*factorHeight);
-			return result;
 		}
 		
 		public void DrawArea (RArea nArea, Color mColor, bool Clear)
@@ -263,9 +261,7 @@ namespace Lanredor
 		public RArea GetPictureCoord (RArea nArea)
 		{
 			if (nArea == null) return null;
-			RArea result = new RArea(AreaToPicture(nArea.GetTopLeft()),	AreaToPicture(nArea.GetBottomRight()));
-		
-			return (result);
+			return new RArea(AreaToPicture(nArea.GetTopLeft()),	AreaToPicture(nArea.GetBottomRight()));
 		}
 
 		private RArea GetPictureCoord ()

@@ -117,8 +117,7 @@ namespace Lanredor
         {
             double XRatio = mArea.Width / this.Width;
             double YRatio = mArea.Height / this.Height;
-            RVector retVector = new RVector(nVector.X * XRatio + mArea.Left, nVector.Y * YRatio + mArea.Top);
-            return retVector;
+            return new RVector(nVector.X * XRatio + mArea.Left, nVector.Y * YRatio + mArea.Top);
         }
 
         /// <summary>
@@ -128,8 +127,7 @@ namespace Lanredor
         {
             double XRatio = this.Width / mArea.Width;
             double YRatio = this.Height / mArea.Height;
-            RVector retVector = new RVector((nVector.X - mArea.Left) * XRatio, (nVector.Y - mArea.Top) * YRatio);
-            return retVector;
+            return new RVector((nVector.X - mArea.Left) * XRatio, (nVector.Y - mArea.Top) * YRatio);
         }
 
         /// <summary>
@@ -205,8 +203,7 @@ namespace Lanredor
         {
             if (nArea == null)
                 return null;
-            RArea retArea = new RArea(AreaToPicture(nArea.GetTopLeft()), AreaToPicture(nArea.GetBottomRight()));
-            return retArea;
+            return new RArea(AreaToPicture(nArea.GetTopLeft()), AreaToPicture(nArea.GetBottomRight()));
         }
         private RArea GetPictureCoord()
         {

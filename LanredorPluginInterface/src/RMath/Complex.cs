@@ -80,8 +80,7 @@ namespace LanredorPluginInterface.RMath
             // A zero divisor gives a zero norm, so the parts come out as NaN or infinity, because
             // double division does not throw. Example: (1+2i)/(3+4i) = (11+2i)/25.
             double norm = z2.Real * z2.Real + z2.Imag * z2.Imag;
-            Complex result = new Complex((z1.Real * z2.Real + z1.Imag * z2.Imag) / norm, (z1.Imag * z2.Real - z1.Real * z2.Imag) / norm);
-            return result;
+            return new Complex((z1.Real * z2.Real + z1.Imag * z2.Imag) / norm, (z1.Imag * z2.Real - z1.Real * z2.Imag) / norm);
         }
 
         //EQUALITY
@@ -110,9 +109,7 @@ namespace LanredorPluginInterface.RMath
             Complex n1 = Complex.Exp(new Complex(-z.Imag, z.Real));
             Complex n2 = Complex.Exp(new Complex(z.Imag, -z.Real));
 
-            Complex result = new Complex(0.5 * (n1.Real + n2.Real), 0.5 * (n1.Imag + n2.Imag));
-
-            return result;
+            return new Complex(0.5 * (n1.Real + n2.Real), 0.5 * (n1.Imag + n2.Imag));
         }
 
         // COSH ::     Cosh(z) = (0.5,0)*( exp(z)+exp(-z) )
@@ -121,9 +118,7 @@ namespace LanredorPluginInterface.RMath
             Complex n1 = Complex.Exp(z);
             Complex n2 = Complex.Exp(new Complex(-z.Real, -z.Imag));
 
-            Complex result = new Complex(0.5 * (n1.Real + n2.Real), 0.5 * (n1.Imag + n2.Imag));
-
-            return result;
+            return new Complex(0.5 * (n1.Real + n2.Real), 0.5 * (n1.Imag + n2.Imag));
         }
 
         //  SINE ::  Sin(z) = (0.5,0)*( exp(z.Imag,-z.Real) - exp(-z.Imag,z.Real) )
@@ -134,9 +129,7 @@ namespace LanredorPluginInterface.RMath
 
             // This divides n1 - n2 by 2i, which swaps the parts and negates the new imaginary
             // part.
-            Complex result = new Complex(0.5 * (n1.Imag - n2.Imag), 0.5 * (n2.Real - n1.Real));
-
-            return result;
+            return new Complex(0.5 * (n1.Imag - n2.Imag), 0.5 * (n2.Real - n1.Real));
         }
 
         //  SINES ::  Sinh(z) = (0.5,0)*( exp(z)-exp(-z) );
@@ -145,31 +138,26 @@ namespace LanredorPluginInterface.RMath
             Complex n1 = Complex.Exp(z);
             Complex n2 = Complex.Exp(new Complex(-z.Real, -z.Imag));
 
-            Complex result = new Complex(0.5 * (n1.Real - n2.Real), 0.5 * (n1.Imag - n2.Imag));
-
-            return result;
+            return new Complex(0.5 * (n1.Real - n2.Real), 0.5 * (n1.Imag - n2.Imag));
         }
 
         //  TAN ::  Tan(z) = Sin(z)/Cos(z)
         public static Complex Tan(Complex z)
         {
-            Complex result = Complex.Sin(z) / Complex.Cos(z);
-            return result;
+            return Complex.Sin(z) / Complex.Cos(z);
         }
 
         //  TANH ::  Tanh(z) =  Sinh(z)/Cosh(z)
         public static Complex Tanh(Complex z)
         {
-            Complex result = Complex.Sinh(z) / Complex.Cosh(z);
-            return result;
+            return Complex.Sinh(z) / Complex.Cosh(z);
         }
 
         //  EXP ::  e^z = e^(a+bi) = e^a*(cos(b)+isin(b))
         public static Complex Exp(Complex z)
         {
             double ea = Math.Exp(z.Real);
-            Complex result = new Complex(ea * Math.Cos(z.Imag), ea * Math.Sin(z.Imag));
-            return result;
+            return new Complex(ea * Math.Cos(z.Imag), ea * Math.Sin(z.Imag));
         }
 
         //   LOG ::    natural log
@@ -177,8 +165,7 @@ namespace LanredorPluginInterface.RMath
         {
             // Argument comes from Atan2, so the imaginary part lies in (-π, π]. For z = 0 the real
             // part is negative infinity.
-            Complex result = new Complex(Math.Log(z.Modulus), z.Argument);
-            return result;
+            return new Complex(Math.Log(z.Modulus), z.Argument);
         }
 
         //  LOG10 ::   log by base 10      =   Log(z)/Log(10)
@@ -241,8 +228,7 @@ namespace LanredorPluginInterface.RMath
 
         public override int GetHashCode()
         {
-            int result = this.Real.GetHashCode() ^ this.Imag.GetHashCode();
-            return result;
+            return this.Real.GetHashCode() ^ this.Imag.GetHashCode();
         }
 
         #endregion
