@@ -70,12 +70,12 @@ namespace FractalAnimator
 			
 			// Schleife für Animationspunkte
 			mTransitions.ResetAnimator();
-			PositionFractalAnimator transition = new PositionFractalAnimator();
+			PositionFractalAnimator position;
 
 			// Each frame is drawn into bm through g before AddFrame is called.
-			while (mTransitions.GetNextFrame(out transition))
+			while (mTransitions.GetNextFrame(out position))
 			{
-				mFractal.SetInputArea(transition.GetArea());
+				mFractal.SetInputArea(position.GetArea());
 				mFractal.Calculate();
 				mFractal.Mandelbrot.DrawImage(g);
 				mAviWriter.AddFrame();
