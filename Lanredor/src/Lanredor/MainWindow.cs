@@ -38,8 +38,8 @@ namespace Lanredor
 
             rControlImageGridPanel1.SetOptimization(mFractal.Optimization);
             rControlFractalImages1.Fractal = mFractal;
-            // Setting Text selects the matching item and fires comboBoxSelectDisplayMethod_SelectedIndexChanged,
-            // which reassigns the Colorings image.
+            // Setting Text selects the matching item and fires
+            // comboBoxSelectDisplayMethod_SelectedIndexChanged, which reassigns the Colorings image.
             comboBoxSelectDisplayMethod.Text = "Buddhabrot Outside";
         }
 
@@ -1037,8 +1037,8 @@ namespace Lanredor
                     mFormGradientInferno.SetMarkers(mFractal.BuddhabrotOut.Gradient);
 
                     // These strings must match the combo's item texts exactly, as in
-                    // comboBoxSelectDisplayMethod_SelectedIndexChanged; a changed item text silently falls back to
-                    // the Buddhabrot Outside gradient.
+                    // comboBoxSelectDisplayMethod_SelectedIndexChanged; a changed item text silently falls
+                    // back to the Buddhabrot Outside gradient.
                     if (comboBoxSelectDisplayMethod.Text == "Buddhabrot Outside")
                     {
                         mFormGradientInferno.SetMarkers(mFractal.BuddhabrotOut.Gradient);
