@@ -73,6 +73,21 @@ namespace LanredorTests
         }
 
         [Fact]
+        public void NumericImageLoadOfAWrongFileThrowsAndLeavesSizeAndValues()
+        {
+            RNumericImagePallete image = new RNumericImagePallete(3, 2);
+            image[2, 1] = 7;
+            string file = Path.Combine(mDirectory, "wrong.txt");
+            File.WriteAllText(file, "hello world\nsecond line\n");
+
+            Assert.ThrowsAny<Exception>(() => image.LoadDataFromFile(file));
+
+            Assert.Equal(3, image.Width);
+            Assert.Equal(2, image.Height);
+            Assert.Equal(7u, image[2, 1]);
+        }
+
+        [Fact]
         public void SaveBitMapPicksTheFormatByTheExtension()
         {
             RNumericImagePallete image = new RNumericImagePallete(4, 3);

@@ -151,7 +151,8 @@ namespace LanredorPluginInterface.RNumericImage
         }
 
         /// <summary>
-        /// Replaces the size and the values with the file's.
+        /// Replaces the size and the values with the file's once all are read; a load that
+        /// throws leaves the image as it was.
         /// </summary>
         public void LoadDataFromFile(string FileName)
         {
@@ -159,9 +160,12 @@ namespace LanredorPluginInterface.RNumericImage
             {
                 int l_Width = br.ReadInt32();
                 int l_Height = br.ReadInt32();
-                Resize(l_Width, l_Height);
-                for (int i = 0; i < mValues.Length; i++)
-                    mValues[i] = br.ReadUInt32();
+                uint[] l_Values = new uint[l_Width * l_Height];
+                for (int i = 0; i < l_Values.Length; i++)
+                    l_Values[i] = br.ReadUInt32();
+                mWidth = l_Width;
+                mHeight = l_Height;
+                mValues = l_Values;
             }
         }
 
